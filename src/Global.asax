@@ -1,0 +1,1 @@
+<%@ Application Inherits="DynamicControlsCreation.MvcApplication" Language="C#" %>
