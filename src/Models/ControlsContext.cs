@@ -45,16 +45,16 @@ namespace DynamicControlsCreation.Models
         private static void CreateDynamicViewModel(XDocument doc)
         {
             // Descendants() also finds nested view elements, so each one becomes its own entry.
-            IEnumerable<XElement> controlTypeNodeSet = from views in doc.Document.Descendants()
-                                                       where views.Name == "view"
-                                                       select views;
+            IEnumerable<XElement> viewNodeSet = from views in doc.Document.Descendants()
+                                                where views.Name == "view"
+                                                select views;
 
-            foreach (XElement controlType in controlTypeNodeSet)
+            foreach (XElement view in viewNodeSet)
             {
-                AddControlType(controlType);
+                AddView(view);
             }
         }
-        private static void AddControlType(XElement element)
+        private static void AddView(XElement element)
         {
             IEnumerable<XElement> controlsNodeSet = from controls in element.Descendants()
                                                     where controls.Name == "type"
