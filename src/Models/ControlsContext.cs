@@ -45,7 +45,7 @@ namespace DynamicControlsCreation.Models
         private static void CreateDynamicViewModel(XDocument doc)
         {
             // Descendants() also finds nested view elements, so each one becomes its own entry.
-            IEnumerable<XElement> viewNodeSet = from views in doc.Document.Descendants()
+            IEnumerable<XElement> viewNodeSet = from views in doc.Descendants()
                                                 where views.Name == "view"
                                                 select views;
 
@@ -88,9 +88,7 @@ namespace DynamicControlsCreation.Models
 
                 // The type name is built from the first attribute of the type element, so
                 // "TextBox" resolves to TextBoxViewModel; any other value throws before a cast.
-                object obj = Activator.CreateInstance("DynamicControlsCreation", "DynamicControlsCreation.ViewModels." + control.FirstAttribute.Value + "ViewModel").Unwrap();
-
-                var controlViewModel = (ControlViewModel)obj;
+                var controlViewModel = (ControlViewModel)Activator.CreateInstance("DynamicControlsCreation", "DynamicControlsCreation.ViewModels." + control.FirstAttribute.Value + "ViewModel").Unwrap();
                 controlViewModel.ID = id;
                 controlViewModel.Name = id;
                 controlViewModel.Label = label;
@@ -118,8 +116,7 @@ namespace DynamicControlsCreation.Models
         private static XDocument GetXmlDocument()
         {
             string file = HttpContext.Current.Server.MapPath("~/App_Data/Controls.xml");
-            var document = XDocument.Load(file);
-            return document;
+            return XDocument.Load(file);
         }
 
     }
